@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class Finish : MonoBehaviour {
+    public static int Finish_LEVEL;
+}
