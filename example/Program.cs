@@ -30,10 +30,10 @@ public static class Program
         pause.AddComponent<Renderer>().enabled = false;
         if (name.ToLowerInvariant() == "menu")
         {
-            new GameObject("menu").AddComponent<Menu_global>().levels = Enumerable.Range(1, 10).Select(i => Button("level" + i, null)).ToArray();
+            new GameObject("menu").AddComponent<Menu_global>().levels = Enumerable.Range(1, 10).Select(i => Button("level" + i)).ToArray();
             var overlay = pause.AddComponent<menuselect>();
-            overlay.pause1 = Button("tomenu", null);
-            overlay.pause2 = Button("resume", null);
+            overlay.pause1 = Button("tomenu");
+            overlay.pause2 = Button("resume");
             return;
         }
         camera.AddComponent<pos_camera>();
@@ -43,8 +43,8 @@ public static class Program
         shadow.entity = truck.transform;
         shadow.rotateX = 90;
         var level = pause.AddComponent<pause_game>();
-        level.pause1 = Button("tomenu", null);
-        level.pause2 = Button("resume", null);
+        level.pause1 = Button("tomenu");
+        level.pause2 = Button("resume");
         var game = truck.AddComponent<gruzdistance>();
         game.BUTTON_GM_ACTIVE = new GameObject("BUTTON_GM_ACTIVE");
         game.BUTTON_GM_ACTIVE.SetActive(false);
@@ -54,7 +54,7 @@ public static class Program
     }
 
     // A clickable object at a point of its own.
-    static GameObject Button(string name, GameObject parent)
+    static GameObject Button(string name, GameObject parent = null)
     {
         var button = new GameObject(name);
         button.transform.position = new Vector3(2 * buttons++, 10, 0);
