@@ -79,7 +79,10 @@ public static class Program
             case "esc": Input.keyUp = KeyCode.Escape; break;
             case "wait": frames = int.Parse(a[1]); break;
             case "truck": GameObject.Find("truck")?.transform.position = new Vector3(F(1), F(2), F(3)); break;
-            case "drive": CarControllerV2.motorInput = F(1); CarControllerV2.steerInput = F(2); break;
+            case "drive":
+                var car = GameObject.Find("truck")?.GetComponent<CarControllerV2>();
+                if (car != null) { car.motorInput = F(1); car.steerInput = F(2); }
+                break;
             default: Console.Error.WriteLine("commands: click NAME, esc, wait N, truck X Y Z, drive M S"); return;
         }
         for (int i = 0; i < frames; i++)
@@ -93,9 +96,10 @@ public static class Program
     {
         string On(GameObject o) => o == null ? "-" : o.activeInHierarchy ? "on" : "off";
         var truck = GameObject.Find("truck");
+        var car = truck?.GetComponent<CarControllerV2>();
         return FormattableString.Invariant($"{Application.loadedLevelName} level={Menu_global.Level1_status_game} time={Time.timeScale}")
             + $" pause={(GameObject.Find("pause").GetComponent<Renderer>().enabled ? "on" : "off")} gameover={On(GameObject.Find("BUTTON_GM_ACTIVE"))}"
-            + FormattableString.Invariant($" gui={On(GameObject.Find("MOBILE_GUI"))} motor={CarControllerV2.motorInput} steer={CarControllerV2.steerInput}")
+            + FormattableString.Invariant($" gui={On(GameObject.Find("MOBILE_GUI"))} motor={car?.motorInput} steer={car?.steerInput}")
             + $" truck={truck?.transform.position} shadow={GameObject.Find("shadow")?.transform.position}";
     }
 }

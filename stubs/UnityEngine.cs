@@ -74,6 +74,7 @@ public class Component
     public GameObject gameObject;
     public Transform transform => gameObject.transform;
     public Renderer renderer => gameObject.GetComponent<Renderer>();
+    public T GetComponent<T>() where T : Component => gameObject.GetComponent<T>();
 }
 
 public class Transform : Component
@@ -150,7 +151,7 @@ public static class Application
 
 public static class Engine
 {
-    public const float step = 0.02f;
+    public static float step = 0.02f;
     public static readonly List<GameObject> objects = new List<GameObject>();
     internal static IEnumerable<GameObject> live => objects.Where(o => o.activeInHierarchy);
 

@@ -5,7 +5,7 @@ using Xunit;
 // One class: the engine stand-in's state is static, and xunit runs one class's tests one at a time.
 public class GameTests
 {
-    public GameTests() { Program.Load("menu"); }
+    public GameTests() { Engine.step = 0.02f; Program.Load("menu"); }
 
     static void Run(params string[] commands) { foreach (var c in commands) Program.Run(c); }
     static bool Active(string name) => GameObject.Find(name).activeInHierarchy;
@@ -29,9 +29,14 @@ public class GameTests
         Run("wait 6");
         Assert.True(Active("BUTTON_GM_ACTIVE"));
         Assert.False(Active("MOBILE_GUI"));
-        Assert.Equal(0, CarControllerV2.motorInput);
-        Assert.Equal(0, CarControllerV2.steerInput);
+        var car = Truck.gameObject.GetComponent<CarControllerV2>();
+        Assert.Equal(0, car.motorInput);
+        Assert.Equal(0, car.steerInput);
         Assert.False(gruzdistance.Car_control);
+        // At 30 frames a second, 15 frames make exactly half a second.
+        Engine.step = 1f / 30;
+        Run("click restart", "truck 0 -70 0", "wait 15");
+        Assert.True(Active("BUTTON_GM_ACTIVE"));
     }
 
     [Fact]

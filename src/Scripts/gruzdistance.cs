@@ -29,6 +29,7 @@ public static bool Car_control = true;
 		pause_game_over = 0;
         Finish.Finish_LEVEL=0;
 		Car_control = true;
+		CarControllerV2 = GetComponent<CarControllerV2>();
 
 	}
 	
@@ -239,7 +240,7 @@ public static bool Car_control = true;
 			timer +=Time.deltaTime;
 		}
 		
-		if (pause_game_over == 1 && timer >0.5f)
+		if (pause_game_over == 1 && timer >=0.5f)
 		{
 			Car_control = false;
             CarControllerV2.motorInput = 0;
