@@ -9,8 +9,8 @@ public class Menu_global : MonoBehaviour {
 	void Update () {
 		if (Input.GetMouseButtonUp(0))
 		{
-			Ray raaay = Camera.main.ScreenPointToRay(Input.mousePosition);
-			if (Physics.Raycast(raaay, out hit))
+			Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
+			if (Physics.Raycast(ray, out hit))
 			{
 				for (int i = 0; i < levels.Length; i++)
 				{

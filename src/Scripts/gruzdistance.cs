@@ -39,8 +39,8 @@ public static bool Car_control = true;
 
 			if (Input.GetMouseButtonUp(0) && Menu_global.Level1_status_game == 1)
 			{
-				Ray raaay = Camera.main.ScreenPointToRay(Input.mousePosition); 
-				if (Physics.Raycast(raaay, out hit))
+				Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition); 
+				if (Physics.Raycast(ray, out hit))
 				{
 					if (hit.collider.gameObject == restart_object)
 					{
@@ -58,8 +58,8 @@ public static bool Car_control = true;
 
 			if (Input.GetMouseButtonUp(0) && Menu_global.Level1_status_game == 2)
 			{
-				Ray raaay = Camera.main.ScreenPointToRay(Input.mousePosition); 
-				if (Physics.Raycast(raaay, out hit))
+				Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition); 
+				if (Physics.Raycast(ray, out hit))
 				{
 					if (hit.collider.gameObject == restart_object)
 					{
@@ -75,8 +75,8 @@ public static bool Car_control = true;
 			}
 			if (Input.GetMouseButtonUp(0) && Menu_global.Level1_status_game == 3)
 			{
-				Ray raaay = Camera.main.ScreenPointToRay(Input.mousePosition); 
-				if (Physics.Raycast(raaay, out hit))
+				Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition); 
+				if (Physics.Raycast(ray, out hit))
 				{
 					if (hit.collider.gameObject == restart_object)
 					{
@@ -92,8 +92,8 @@ public static bool Car_control = true;
 			}
 			if (Input.GetMouseButtonUp(0) && Menu_global.Level1_status_game == 4)
 			{
-				Ray raaay = Camera.main.ScreenPointToRay(Input.mousePosition); 
-				if (Physics.Raycast(raaay, out hit))
+				Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition); 
+				if (Physics.Raycast(ray, out hit))
 				{
 					if (hit.collider.gameObject == restart_object)
 					{
@@ -109,8 +109,8 @@ public static bool Car_control = true;
 			}
 			if (Input.GetMouseButtonUp(0) && Menu_global.Level1_status_game == 5)
 			{
-				Ray raaay = Camera.main.ScreenPointToRay(Input.mousePosition); 
-				if (Physics.Raycast(raaay, out hit))
+				Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition); 
+				if (Physics.Raycast(ray, out hit))
 				{
 					if (hit.collider.gameObject == restart_object)
 					{
@@ -126,8 +126,8 @@ public static bool Car_control = true;
 			}
 			if (Input.GetMouseButtonUp(0) && Menu_global.Level1_status_game == 6)
 			{
-				Ray raaay = Camera.main.ScreenPointToRay(Input.mousePosition); 
-				if (Physics.Raycast(raaay, out hit))
+				Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition); 
+				if (Physics.Raycast(ray, out hit))
 				{
 					if (hit.collider.gameObject == restart_object)
 					{
@@ -143,8 +143,8 @@ public static bool Car_control = true;
 			}
 			if (Input.GetMouseButtonUp(0) && Menu_global.Level1_status_game == 7)
 			{
-				Ray raaay = Camera.main.ScreenPointToRay(Input.mousePosition); 
-				if (Physics.Raycast(raaay, out hit))
+				Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition); 
+				if (Physics.Raycast(ray, out hit))
 				{
 					if (hit.collider.gameObject == restart_object)
 					{
@@ -160,8 +160,8 @@ public static bool Car_control = true;
 			}
 			if (Input.GetMouseButtonUp(0) && Menu_global.Level1_status_game == 8)
 			{
-				Ray raaay = Camera.main.ScreenPointToRay(Input.mousePosition); 
-				if (Physics.Raycast(raaay, out hit))
+				Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition); 
+				if (Physics.Raycast(ray, out hit))
 				{
 					if (hit.collider.gameObject == restart_object)
 					{
@@ -178,8 +178,8 @@ public static bool Car_control = true;
 			
 		if (Input.GetMouseButtonUp(0) && Menu_global.Level1_status_game== 9)
 		{
-				Ray raaay = Camera.main.ScreenPointToRay(Input.mousePosition); 
-				if (Physics.Raycast(raaay, out hit))
+				Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition); 
+				if (Physics.Raycast(ray, out hit))
 				{
 					if (hit.collider.gameObject == restart_object)
 					{
@@ -197,8 +197,8 @@ public static bool Car_control = true;
 			
 				if (Input.GetMouseButtonUp(0) && Menu_global.Level1_status_game == 10)
 			{
-				Ray raaay = Camera.main.ScreenPointToRay(Input.mousePosition); 
-				if (Physics.Raycast(raaay, out hit))
+				Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition); 
+				if (Physics.Raycast(ray, out hit))
 				{
 					if (hit.collider.gameObject == restart_object)
 					{
@@ -219,8 +219,8 @@ public static bool Car_control = true;
 
 		if (Input.GetMouseButtonUp(0))
 		{
-			Ray raaay = Camera.main.ScreenPointToRay(Input.mousePosition); 
-			if (Physics.Raycast (raaay, out hit))
+			Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition); 
+			if (Physics.Raycast (ray, out hit))
 			{
 				if(hit.collider.gameObject == restart_obackmenu)
 				{

@@ -29,8 +29,8 @@ public class pause_game : MonoBehaviour {
 
             if (Input.GetMouseButtonUp(0))
             {
-                Ray raaay = Camera.main.ScreenPointToRay(Input.mousePosition);
-                if (Physics.Raycast(raaay, out hit))
+                Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
+                if (Physics.Raycast(ray, out hit))
                 {
                     if (hit.collider.gameObject == pause1)
                     {
@@ -40,8 +40,8 @@ public class pause_game : MonoBehaviour {
             }
             if (Input.GetMouseButtonUp(0))
             {
-                Ray raaay = Camera.main.ScreenPointToRay(Input.mousePosition);
-                if (Physics.Raycast(raaay, out hit))
+                Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
+                if (Physics.Raycast(ray, out hit))
                 {
                     if (hit.collider.gameObject == pause2)
                     {
