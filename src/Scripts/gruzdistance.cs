@@ -9,7 +9,7 @@ public class gruzdistance : MonoBehaviour {
 	public GameObject restart_obackmenu;
 	public GameObject MOBILE_GUI;
 	public GameObject TRUCK_ACTIVE;
-    private CarControllerV2 CarControllerV2;
+    private CarControllerV2 carController;
     private GameObject _GameManager;
     public GameObject GUIMOBILE;
 	public int FINISH_LEVEL;
@@ -29,7 +29,7 @@ public static bool Car_control = true;
 		pause_game_over = 0;
         Finish.Finish_LEVEL=0;
 		Car_control = true;
-		CarControllerV2 = GetComponent<CarControllerV2>();
+		carController = GetComponent<CarControllerV2>();
 
 	}
 	
@@ -243,8 +243,8 @@ public static bool Car_control = true;
 		if (pause_game_over == 1 && timer >=0.5f)
 		{
 			Car_control = false;
-            CarControllerV2.motorInput = 0;
-            CarControllerV2.steerInput = 0;
+            carController.motorInput = 0;
+            carController.steerInput = 0;
             BUTTON_GM_ACTIVE.SetActive(true);
             GAME_PAUSED.PAUSED_GAME = 0;
             MOBILE_GUI.SetActive(false);
