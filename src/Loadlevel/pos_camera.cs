@@ -3,9 +3,6 @@ using UnityEngine;
 
 public class pos_camera : MonoBehaviour {
 
-	public pos_camera()
-	{
-	}
 	// Use this for initialization
 	void Start () {
 		

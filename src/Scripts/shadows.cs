@@ -7,9 +7,6 @@ public class shadows : MonoBehaviour {
     public float rotateX;
 
 
-	public shadows()
-	{
-	}
 	// Use this for initialization
 	void Start () {
 		
